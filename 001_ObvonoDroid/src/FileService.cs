@@ -1,0 +1,19 @@
+using System.IO;
+
+using Xamarin.Essentials;
+
+namespace Obvono.Droid
+{
+   public class FileService : IFileService
+    {
+        public string SavePicture(string name, byte[] data)
+        {
+            string path = Path.Combine(FileSystem.CacheDirectory, name);
+
+            // An existing file with this name is overwritten; the full path is returned.
+            File.WriteAllBytes(path, data);
+
+            return path;
+        }
+    }
+}
