@@ -2,6 +2,8 @@ using System.IO;
 
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Obvono.Droid.FileService))]
+
 namespace Obvono.Droid
 {
    public class FileService : IFileService

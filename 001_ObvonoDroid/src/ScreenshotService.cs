@@ -5,6 +5,8 @@ using Android.Graphics;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Dependency(typeof(Obvono.Droid.ScreenshotService))]
+
 namespace Obvono.Droid
 {
     public class ScreenshotService : IScreenshotService

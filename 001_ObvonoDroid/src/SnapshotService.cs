@@ -4,6 +4,8 @@ using Android.Graphics;
 using Android.Views;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(Obvono.Droid.SnapshotService))]
+
 namespace Obvono.Droid
 {
     public class SnapshotService : ISnapshotService
