@@ -83,7 +83,7 @@ namespace Xamarin.Forms.Platform.Android
     /// The Android view of an element: its laid-out size in pixels, and a drawing of the element
     /// and its children.
     /// </summary>
-    class VisualElementRenderer : global::Android.Views.ViewGroup, IVisualElementRenderer
+    class VisualElementRenderer : global::Android.Views.View, IVisualElementRenderer
     {
         readonly VisualElement element;
 
