@@ -344,7 +344,8 @@ namespace Xamarin.Forms.Platform.Android
     {
         public override Size PixelScreenSize => new Size(1080, 1920);
 
-        public override Size ScaledScreenSize => new Size(360, 640);
+        public override Size ScaledScreenSize =>
+            new Size(PixelScreenSize.Width / ScalingFactor, PixelScreenSize.Height / ScalingFactor);
 
         public override double ScalingFactor => 3;
     }
