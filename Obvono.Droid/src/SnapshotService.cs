@@ -1,7 +1,6 @@
 using System.IO;
 
 using Android.Graphics;
-using Android.Views;
 using Xamarin.Forms;
 
 [assembly: Dependency(typeof(Obvono.Droid.SnapshotService))]
@@ -17,8 +16,6 @@ namespace Obvono.Droid
             _currentActivity = Xamarin.Forms.Forms.Context as Android.App.Activity;
 
             var v = _currentActivity.Window.DecorView.RootView;
-
-            ViewGroup viewGroup = (ViewGroup)v;
 
             // Draws the whole window's root view rather than the given view into an ARGB bitmap.
             using (var bitmap = Bitmap.CreateBitmap(v.Width, v.Height, Bitmap.Config.Argb8888))
